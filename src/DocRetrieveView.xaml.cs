@@ -110,6 +110,22 @@ namespace OnBaseAPI
                     e.Handled = true;
             }
         }
+
+        private void DocumentListBox_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        {
+            var vm = this.DataContext as DocRetrieveViewModel;
+            if (vm == null || vm.SelectedDocument == null)
+                return;
+
+            var window = new Window
+            {
+                Title = Properties.Resources.DocPropDlg,
+                Content = new DocPropView { DataContext = vm.CreateDocPropViewModel() },
+                Owner = Window.GetWindow(this),
+                SizeToContent = SizeToContent.WidthAndHeight
+            };
+            window.ShowDialog();
+        }
         #endregion
     }
 }
