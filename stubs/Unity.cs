@@ -47,8 +47,7 @@ namespace Hyland.Unity
 		{
 			get
 			{
-				return DocumentType.KeywordTypes.Select(t => new KeywordRecord { KeywordType = t,
-					Value = KeywordRecords.Where(k => k.KeywordType == t).Select(k => k.Value).FirstOrDefault() ?? "" }).ToList();
+				return DocumentType.KeywordTypes.Select(t => new KeywordRecord { KeywordType = t, Value = KeywordRecords.Find(k => k.KeywordType == t)?.Value ?? "" }).ToList();
 			}
 		}
 		public long MaxRevisionID { get; set; }
