@@ -37,8 +37,7 @@ namespace OnBaseAPI
                 _waitHandles = new WaitHandle[] { _autoResetEvent, };
 
                 // Creates the timer.
-                TimerCallback timerCallback = new TimerCallback(PingAppServer);
-                _appServerFreqencyTimer = new Timer(timerCallback, _autoResetEvent, TIMER_DUETIME, TIMER_FREQUENCY);
+                _appServerFreqencyTimer = new Timer(PingAppServer, _autoResetEvent, TIMER_DUETIME, TIMER_FREQUENCY);
             }
         }
         /// <summary>
