@@ -4,7 +4,7 @@ using Hyland.Unity;
 using OnBaseAPI;
 using Xunit;
 
-public class JobTests
+public class OnBaseApiTests
 {
 	private static OnBaseApi Connected()
 	{
